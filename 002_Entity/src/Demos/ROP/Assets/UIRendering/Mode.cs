@@ -1,0 +1,9 @@
+namespace ROPLib.UIRendering
+{
+	public enum Mode
+	{
+		Grid,
+		Hybrid,
+		Discrete,
+	}
+}
