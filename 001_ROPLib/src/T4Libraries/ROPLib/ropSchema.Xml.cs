@@ -157,4 +157,166 @@ namespace ROPLib
 			return new StandardValuesCollection(names);
 		}
 	}
+
+	public class Schema : IHasCollection
+	{
+		public static Schema Instance { get; private set; }
+		[Browsable(false)]
+		public List<EntitiesContainer> EntitiesContainer { get; set; }
+		[Browsable(false)]
+		public List<ListsContainer> ListsContainer { get; set; }
+		[Browsable(false)]
+		public List<PairsContainer> PairsContainer { get; set; }
+
+		[Browsable(false), XmlIgnore]
+		public Dictionary<string, object> Collection { get; protected set; }
+
+		public Schema()
+		{
+			Instance = this;
+			EntitiesContainer = new List<EntitiesContainer>();
+			ListsContainer = new List<ListsContainer>();
+			PairsContainer = new List<PairsContainer>();
+			Collection = new Dictionary<string, object>()
+			{
+				{ "EntitiesContainer", EntitiesContainer },
+				{ "ListsContainer", ListsContainer },
+				{ "PairsContainer", PairsContainer },
+			};
+		}
+
+		public List<string> GetSortedAttributeNames()
+		{
+			List<string> names = new List<string>();
+			EntitiesContainer.ForEach(t => t.Entities.ForEach(e => e.EntityAttributes.ForEach(a => { if (!names.Contains(a.Name)) names.Add(a.Name); })));
+			names.Sort();
+
+			return names;
+		}
+	}
+
+	public class EntitiesContainer : IHasCollection
+	{
+		[Browsable(false)]
+		public List<Entity> Entities { get; set; }
+		[Browsable(false)]
+		public List<Relationship> Relationships { get; set; }
+
+		[Browsable(false), XmlIgnore]
+		public Dictionary<string, object> Collection { get; protected set; }
+
+		public EntitiesContainer()
+		{
+			Entities = new List<Entity>();
+			Relationships = new List<Relationship>();
+			Collection = new Dictionary<string, object>()
+			{
+				{ "Entity", Entities },
+				{ "Relationship", Relationships },
+			};
+		}
+	}
+
+	public class Entity : IHasCollection
+	{
+		[Category("Name"), XmlAttribute]
+		public string Name { get; set; }
+		[Browsable(false)]
+		public List<EntityAttribute> EntityAttributes { get; set; }
+
+		[Browsable(false), XmlIgnore]
+		public Dictionary<string, object> Collection { get; protected set; }
+
+		public Entity()
+		{
+			EntityAttributes = new List<EntityAttribute>();
+			Collection = new Dictionary<string, object>()
+			{
+				{ "EntityAttribute", EntityAttributes },
+			};
+		}
+	}
+
+	public class EntityAttribute : IHasCollection
+	{
+		[Category("Name"), XmlAttribute, TypeConverter(typeof(AttributeNameConverter))]
+		public string Name { get; set; }
+
+		[Browsable(false), XmlIgnore]
+		public Dictionary<string, object> Collection { get { return null; } }
+	}
+
+	public class Relationship : IHasCollection
+	{
+		[Category("Relationship"), XmlAttribute, TypeConverter(typeof(EntityNameConverter))]
+		public string EntityA { get; set; }
+
+		[Browsable(false), XmlIgnore]
+		public Dictionary<string, object> Collection { get { return null; } }
+	}
+
+	public class ListItem : IHasCollection
+	{
+		[Category("Name"), XmlAttribute]
+		public string Name { get; set; }
+
+		[Browsable(false), XmlIgnore]
+		public Dictionary<string, object> Collection { get { return null; } }
+	}
+
+	public class ListsContainer : IHasCollection
+	{
+		[Browsable(false)]
+		public List<ListOfItems> ListOfItems { get; set; }
+
+		[Browsable(false), XmlIgnore]
+		public Dictionary<string, object> Collection { get; protected set; }
+
+		public ListsContainer()
+		{
+			ListOfItems = new List<ListOfItems>();
+			Collection = new Dictionary<string, object>()
+			{
+				{ "ListOfItems", ListOfItems },
+			};
+		}
+	}
+
+	public class ListOfPairs : IHasCollection
+	{
+		[Category("Name"), XmlAttribute]
+		public string Name { get; set; }
+		[Browsable(false)]
+		public List<PairItem> Pairs { get; set; }
+
+		[Browsable(false), XmlIgnore]
+		public Dictionary<string, object> Collection { get; protected set; }
+
+		public ListOfPairs()
+		{
+			Pairs = new List<PairItem>();
+			Collection = new Dictionary<string, object>()
+			{
+				{ "PairItem", Pairs },
+			};
+		}
+	}
+
+	public class PairsContainer : IHasCollection
+	{
+		[Browsable(false)]
+		public List<ListOfPairs> ListOfPairs { get; set; }
+
+		[Browsable(false), XmlIgnore]
+		public Dictionary<string, object> Collection { get; protected set; }
+
+		public PairsContainer()
+		{
+			ListOfPairs = new List<ListOfPairs>();
+			Collection = new Dictionary<string, object>()
+			{
+				{ "ListOfPairs", ListOfPairs },
+			};
+		}
+	}
 }

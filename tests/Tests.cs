@@ -1,0 +1,53 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using ROPLib;
+using ROPLib.UIRendering;
+using Xunit;
+
+public class Tests
+{
+	static Schema Load()
+	{
+		using (Stream stream = File.OpenRead("schema.xml"))
+			return (Schema)new XmlSerializer(typeof(Schema)).Deserialize(stream);
+	}
+
+	static string[] Names(StringConverter converter, ITypeDescriptorContext context = null)
+	{
+		return converter.GetStandardValues(context).Cast<string>().ToArray();
+	}
+
+	[Fact]
+	public void ConvertersListTheLoadedSchema()
+	{
+		Load();
+		Assert.Equal(new[] { "Email", "Name" }, Names(new AttributeNameConverter()));
+		Assert.Equal(new[] { "Company", "Person" }, Names(new EntityNameConverter()));
+		Assert.Equal(new[] { "Colors" }, Names(new ListOfItemsNameConverter()));
+		Assert.Equal(new[] { "States" }, Names(new ListOfPairsNameConverter()));
+	}
+
+	[Fact]
+	public void EntityAttributesOfRelationshipEntityA()
+	{
+		PropertyGrid grid = new PropertyGrid() { SelectedObject = Load().EntitiesContainer[0].Relationships[0] };
+		Assert.Equal(new[] { "Email", "Name" }, Names(new EntityAttributesConverter(), (ITypeDescriptorContext)grid.SelectedGridItem));
+	}
+
+	[Fact]
+	public void GridShowsOnlyListedRows()
+	{
+		DataSet dataSet = new DataSet();
+		dataSet.ReadXml("data.xml");
+		Render.RenderEntity(dataSet, 1, Mode.Grid, new List<int> { 1, 3 });
+		Form form = Application.OpenForms.Cast<Form>().Single(f => f.Text == "Person");
+		DataGridView grid = form.Controls.OfType<DataGridView>().Single();
+		Assert.Equal(new[] { "Ann", "Cy" }, grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value).ToArray());
+		form.Close();
+	}
+}
