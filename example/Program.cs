@@ -1,4 +1,4 @@
-// Plays the host's part: XTree loads the schema and shows a node in a PropertyGrid, a program renders an entity.
+// Plays the host's part: XTree shows a schema node in a PropertyGrid, a program renders an entity.
 using System;
 using System.Data;
 using System.IO;

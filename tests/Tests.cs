@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.IO;
@@ -13,8 +12,7 @@ public class Tests
 {
 	static Schema Load()
 	{
-		using (Stream stream = File.OpenRead("schema.xml"))
-			return (Schema)new XmlSerializer(typeof(Schema)).Deserialize(stream);
+		return (Schema)new XmlSerializer(typeof(Schema)).Deserialize(File.OpenRead("schema.xml"));
 	}
 
 	static string[] Names(StringConverter converter, ITypeDescriptorContext context = null)
@@ -39,15 +37,17 @@ public class Tests
 		Assert.Equal(new[] { "Email", "Name" }, Names(new EntityAttributesConverter(), (ITypeDescriptorContext)grid.SelectedGridItem));
 	}
 
-	[Fact]
-	public void GridShowsOnlyListedRows()
+	[Theory]
+	[InlineData("Ann,Cy", 1, 3)]
+	[InlineData("")]
+	public void GridShowsOnlyListedRows(string names, params int[] keys)
 	{
 		DataSet dataSet = new DataSet();
 		dataSet.ReadXml("data.xml");
-		Render.RenderEntity(dataSet, 1, Mode.Grid, new List<int> { 1, 3 });
+		Render.RenderEntity(dataSet, 1, Mode.Grid, keys.ToList());
 		Form form = Application.OpenForms.Cast<Form>().Single(f => f.Text == "Person");
 		DataGridView grid = form.Controls.OfType<DataGridView>().Single();
-		Assert.Equal(new[] { "Ann", "Cy" }, grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value).ToArray());
+		Assert.Equal(names, string.Join(",", grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value)));
 		form.Close();
 	}
 }

@@ -36,7 +36,7 @@ namespace ROPLib.UIRendering
 			gridInfo.BindingSource = new BindingSource() { DataSource = gridInfo.DataView };
 
 			if (PKList != null)
-				gridInfo.BindingSource.Filter = "ID IN (" + string.Join(",", PKList) + ")";
+				gridInfo.BindingSource.Filter = PKList.Count > 0 ? "ID IN (" + string.Join(",", PKList) + ")" : "false";
 
 			Form form = new Form() { Text = name };
 
